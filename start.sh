@@ -14,5 +14,5 @@ fi
 socat pty,raw,echo=0,link="$IRIS_PORT" EXEC:stubs/unit.sh &
 stand_in=$!
 trap 'kill $stand_in 2>/dev/null' EXIT
-while [ ! -e "$IRIS_PORT" ]; do sleep 0.1; done
+while [ ! -e "$IRIS_PORT" ]; do kill -0 $stand_in; sleep 0.1; done
 LD_PRELOAD=$PWD/stubs/ptyioctl.so "$@"
