@@ -126,13 +126,18 @@ namespace Iris
                     sendString("v");
 
                     //waiting for the response                    
+                    // The button is off while waiting, so a second click cannot close the port.
+                    connectBtn.Enabled = false;
                     await Task.Delay(1000);
+                    connectBtn.Enabled = true;
 
-                    // Reads whatever arrived during the one-second wait and does not block.
-                    string recVerify = serialPort.ReadExisting();
+                    // Reads whatever arrived during the one-second wait; null when nothing did.
+                    string recVerify = serialPort.BytesToRead > 0 ? serialPort.ReadExisting() : null;
 
                     if (recVerify == null)
                     {
+                        serialPort.Close();
+                        connectBtn.Text = "Connect";
                         MessageBox.Show("Error during the connection", "Connection Error", MessageBoxButtons.OK,
                                 MessageBoxIcon.Error);
                         return;
@@ -176,6 +181,11 @@ namespace Iris
                     {
                         extractionModeChk.CheckState = CheckState.Unchecked;
                     }
+                    // Cleared, so that the next connection's assignments change the selection
+                    // and send D0, C1 and B1 again.
+                    spinningPositionCbo.SelectedIndex = -1;
+                    dichroicCbo.SelectedIndex = -1;
+                    emissionCbo.SelectedIndex = -1;
                     systemControlGrp.Enabled = false;
 
 

@@ -79,7 +79,9 @@ namespace Iris.Tests
         [Fact]
         public void ConnectSendsTheVersionQueryAndPutsTheUnitInAKnownState() => WithForm(form =>
         {
-            Assert.Equal(new[] { "v", "D0", "N0", "C1", "B1" }, UnitHears(5, () => Connect(form)));
+            // A second click while the button reads Wait... changes nothing.
+            Assert.Equal(new[] { "v", "D0", "N0", "C1", "B1" }, UnitHears(5, () => Connect(form, clickTwice: true)));
+            Assert.True(SerialPortOf(form).IsOpen);
             Assert.Equal("Disconnect", Find<Button>(form, "connectBtn").Text);
             Assert.True(Shows(form, Properties.Resources.connectPng));
             Assert.False(Find<ComboBox>(form, "comCbo").Enabled);
@@ -107,6 +109,16 @@ namespace Iris.Tests
             systemCbo.SelectedIndex = 0;
             box = MessageFrom(connectBtn.PerformClick);
             Assert.Equal(("Connection Error", "Error during the connection"), (box.Caption, box.Text));
+
+            // A port that opens but where nothing answers the version query.
+            comCbo.SelectedIndex = comCbo.Items.Add("/dev/ptmx");
+            box = MessageFrom(() =>
+            {
+                connectBtn.PerformClick();
+                Until(() => connectBtn.Text == "Connect");
+            });
+            Assert.Equal(("Connection Error", "Error during the connection"), (box.Caption, box.Text));
+            Assert.False(SerialPortOf(form).IsOpen);
 
             Assert.Equal("Connect", connectBtn.Text);
             Assert.False(Find<GroupBox>(form, "systemControlGrp").Enabled);
@@ -237,12 +249,14 @@ namespace Iris.Tests
             ((Bitmap)Find<PictureBox>(form, "connectionPic").Image).GetPixel(0, 0) == expected.GetPixel(0, 0);
 
         // Picks the stand-in's port and the system, clicks Connect and waits for the connection.
-        static void Connect(Form form)
+        static void Connect(Form form, bool clickTwice = false)
         {
             Find<ComboBox>(form, "comCbo").SelectedItem = Port;
             Find<ComboBox>(form, "systemCbo").SelectedIndex = 0;
             var connectBtn = Find<Button>(form, "connectBtn");
             connectBtn.PerformClick();
+            if (clickTwice)
+                connectBtn.PerformClick();
             Until(() => connectBtn.Text == "Disconnect");
             Assert.Equal("Disconnect", connectBtn.Text);
         }
